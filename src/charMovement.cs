@@ -4,7 +4,7 @@ public class charMovement : MonoBehaviour {
     public float speed = 5f;
     public float jumpSpeed = 10f;
     public float doubleJumpSp = 20f;
-    private footCollide fotsc;
+    private footCollide foot;
 
     private int jumpTime;
     private int maxJumpTime = 2;
@@ -16,8 +16,8 @@ public class charMovement : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-        GameObject fotCol = GameObject.Find("footCollider");
-        fotsc = fotCol.GetComponent<footCollide>();
+        GameObject footObj = GameObject.Find("footCollider");
+        foot = footObj.GetComponent<footCollide>();
 	}
     /// <summary>
     /// Mouse and touch are both checked, so on devices reporting both one tap may count twice.
@@ -37,7 +37,7 @@ public class charMovement : MonoBehaviour {
         }
         // A jump set last frame is counted even while still touching ground, since the foot
         // trigger may not have left the platform yet.
-        if (fotsc.isGround)
+        if (foot.isGround)
         {
             if (isJump)
             {
@@ -62,7 +62,7 @@ public class charMovement : MonoBehaviour {
 
         if (Input.GetMouseButtonDown(0) )
         {
-            if (fotsc.isGround)
+            if (foot.isGround)
             {
                 // Vertical velocity is zeroed so every jump has the same height regardless of fall
                 // speed.
@@ -89,7 +89,7 @@ public class charMovement : MonoBehaviour {
         if (Input.GetTouch(0).phase == TouchPhase.Began)
         {
 
-            if (fotsc.isGround)
+            if (foot.isGround)
             {
                 rigidbody.velocity = new Vector3(rigidbody.velocity.x, 0, 0);
                 rigidbody.AddForce(0, jumpSpeed, 0, ForceMode.Impulse);
