@@ -24,8 +24,8 @@ public class MainMenu : MonoBehaviour
     private MovieClip guides;
 
     private GameObject mainChar;
-    private GameObject gameO;
-    private GameOverTrig gotrig;
+    private GameObject gameOverObj;
+    private GameOverTrig gameOverTrig;
     private charMovement charMov;
     private int score;
     private int countSc;
@@ -51,8 +51,8 @@ public class MainMenu : MonoBehaviour
         charMov = mainChar.GetComponent<charMovement>();
 
         //Add Trigger
-        gameO = GameObject.Find("gameOverTrig");
-        gotrig = gameO.GetComponent<GameOverTrig>();
+        gameOverObj = GameObject.Find("gameOverTrig");
+        gameOverTrig = gameOverObj.GetComponent<GameOverTrig>();
 
         //Add Game Menu
         AddGameMenu();
@@ -82,7 +82,7 @@ public class MainMenu : MonoBehaviour
         }
         // Reloading scene 0 resets every field, so the best score must be written to PlayerPrefs
         // before the load.
-        if (gotrig.isGameOver)
+        if (gameOverTrig.isGameOver)
         {
             hasRecord = true;
             // GetInt returns 0 when nothing is saved yet, so any positive first run becomes the
